@@ -53,11 +53,11 @@ namespace b.Linkr {
             return mbLinkChildren;
         }
         /// <summary>
-        /// Rethrows and swallows the exception, so errors here are never shown to the user.
+        /// Shows the error through the owner window, as the rest of the program does.
         /// </summary>
         private void logException(Exception ex) {
             try {
-                throw ex;
+                mMainWindow.logException(ex);
             } catch 
             {}
         }

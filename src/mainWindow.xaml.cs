@@ -84,9 +84,9 @@ public partial class MainWindow: Window {
                             ListParents();
                             break;
                         case System.Windows.Input.Key.N:
-                            // Unlike the New button, this shortcut skips the unsaved-changes
-                            // prompt.
-                            New();
+                            // Like the New button, this asks first when the set is unsaved.
+                            if (CheckSaved())
+                                New();
                             break;
                         case System.Windows.Input.Key.O:
                             OpenbLinkrFile();
@@ -189,9 +189,9 @@ public partial class MainWindow: Window {
                         AddParent(files[0]);
                     } else {
                         AddChild(f);
-                        // The header count is raised even when AddChild found a duplicate, so it
-                        // can run ahead of the stored list.
-                        bLinkParent.ChildCount = bLinkParent.ChildCount + 1;
+                        // The header shows what the current parent holds, so a duplicate leaves it
+                        // unchanged.
+                        bLinkParent.ChildCount = mbLinkParents.Find(x => x.bLinkID == msCurrentParent)?.ChildCount() ?? bLinkParent.ChildCount;
                     }
                 }
                 mbDocumentSaved = false;
