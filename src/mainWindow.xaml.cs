@@ -47,7 +47,7 @@ public partial class MainWindow: Window {
             }
         }
         private void cmdHistory_Click(object sender, RoutedEventArgs e) {
-
+            ListParents(mlstHistory);
         }
 
         private void cmdNew_Click(object sender, RoutedEventArgs e) {
@@ -146,6 +146,7 @@ public partial class MainWindow: Window {
                 lstbLinks.Items.Clear();
                 EnableButtons(true);
                 mbLinkParents.Clear();
+                mlstHistory.Clear();
                 msbLinkrDocumentFileName = "";
                 Title = AppName();
             } catch (System.Exception ex) {
@@ -328,16 +329,16 @@ public partial class MainWindow: Window {
         }
 
         /// <summary>
-        /// Shows every main file as a list entry and hides the header, so clicking an entry makes
-        /// it the current parent.
+        /// Shows every main file, or the given main files, as list entries and hides the header, so
+        /// clicking an entry makes it the current parent.
         /// </summary>
-        void ListParents() {
+        void ListParents(IEnumerable<string> parents = null) {
             try {
                 // list all parents
                 ParentHide();
                 lstbLinks.Items.Clear();
-                foreach (bLinkParent p in mbLinkParents) {
-                    LoadChild(p.bLinkID);
+                foreach (string p in parents ?? mbLinkParents.Select(x => x.bLinkID)) {
+                    LoadChild(p);
                 }
             } catch (System.Exception ex) {
                 logException(ex);
@@ -512,6 +513,10 @@ public partial class MainWindow: Window {
                 TimeSpan duration = new TimeSpan(0, 0, 0, 0, 444);
                 DoubleAnimation FadeAnimation = new DoubleAnimation();
                 short iChildCount = 0;
+                // Every change of the current parent shows it here, so the history is kept here:
+                // most recent first, each once.
+                mlstHistory.Remove(filParent.FullName);
+                mlstHistory.Insert(0, filParent.FullName);
                 // Matched by FullName, so a parent saved under a relative or differently cased
                 // path shows zero related files.
                 bLinkParent bP = mbLinkParents.Find(x => x.bLinkID == filParent.FullName);
@@ -603,6 +608,7 @@ public partial class MainWindow: Window {
         /// </summary>
         private bLinkrItem bLinkParent;
         private bool mbFileViewer = false;
+        private List<string> mlstHistory = new List<string>();
         private WpfDocumentPreviewer.PreviewerControl FileViewer;
     }
 }
