@@ -148,6 +148,7 @@ public partial class MainWindow: Window {
                 mbLinkParents.Clear();
                 mlstHistory.Clear();
                 msbLinkrDocumentFileName = "";
+                mbDocumentSaved = true;
                 Title = AppName();
             } catch (System.Exception ex) {
                 logException(ex);
@@ -366,11 +367,12 @@ public partial class MainWindow: Window {
                 foreach (bLinkParent bP in mbLinkParents) {
                     if (bP.bLinkID == fileName) {
                         bFound = true;
+                        if (ChildParent)
+                            bP.AddChild(msCurrentParent);
                         break;
                     }
                 }
-                // A path already registered as a parent is left unchanged, including its back
-                // link.
+                // A path already registered as a parent only gains the back link.
                 if (!bFound) {
                     // create the new parent
                     bLinkParent bNewLink = new bLinkParent(this);
