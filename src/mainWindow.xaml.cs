@@ -191,9 +191,6 @@ public partial class MainWindow: Window {
                         AddParent(files[0]);
                     } else {
                         AddChild(f);
-                        // The header shows what the current parent holds, so a duplicate leaves it
-                        // unchanged.
-                        bLinkParent.ChildCount = mbLinkParents.Find(x => x.bLinkID == msCurrentParent)?.ChildCount() ?? bLinkParent.ChildCount;
                     }
                 }
                 mbDocumentSaved = false;
@@ -407,6 +404,9 @@ public partial class MainWindow: Window {
                         } else {
                             //add to list
                             LoadChild(fileName);
+                            // The header count follows what the parent holds, so a duplicate
+                            // leaves it unchanged.
+                            bLinkParent.ChildCount = p.ChildCount();
                             // now add as parent.
                             AddParent(fileName, true);
                         }
