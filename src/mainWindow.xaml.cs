@@ -438,9 +438,10 @@ public partial class MainWindow: Window {
 
         public void SelectChild(string fileName) {
             try {
-                // Clicking the main file toggles the preview pane; clicking any other entry makes
-                // it the new main file.
-                if (fileName == msCurrentParent) {
+                // Clicking the main file while its header shows toggles the preview pane; clicking
+                // any other entry, or the main file's entry in a list of main files, makes it the
+                // new main file.
+                if (fileName == msCurrentParent && bLinkParent.Opacity > 0) {
                     // preview the parent document if found.
                     if (!mbFileViewer) {
                         // 300 px preview and a 5 px gap; both are set back to 0 to hide it.
@@ -477,12 +478,13 @@ public partial class MainWindow: Window {
         }
 
         /// <summary>
-        /// Always closes the preview column. With a file, the header reappears for it after the
-        /// fade-out; without one it stays hidden.
+        /// Always closes the preview column and its gap. With a file, the header reappears for it
+        /// after the fade-out; without one it stays hidden.
         /// </summary>
         void ParentHide(FileInfo filParent = null) {
             try {
                 PreviewColumn.Width = new GridLength(0);
+                GridSplitter.Width = new GridLength(0);
                 mbFileViewer = false;
                 // When the header is already invisible, fading is skipped and the new header
                 // appears at once.
@@ -553,7 +555,11 @@ public partial class MainWindow: Window {
                 // If extraction throws, the empty image created at the start is returned, not the
                 // system icon.
                 icoIcon = System.Drawing.Icon.ExtractAssociatedIcon(fil.FullName);
-                bmpIcon = Bitmap2BitmapImage(icoIcon.ToBitmap());
+                // The extracted icon and its temporary bitmap hold GDI handles, so both are
+                // released once the pixels are copied.
+                using (icoIcon)
+                using (Bitmap bmpTemp = icoIcon.ToBitmap())
+                    bmpIcon = Bitmap2BitmapImage(bmpTemp);
             } catch (System.Exception ex) {
                 logException(ex);
             }
