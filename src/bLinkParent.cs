@@ -46,7 +46,7 @@ namespace b.Linkr {
             }
         }
         public int ChildCount() {
-            return Convert.ToInt32(mbLinkChildren.Count);
+            return mbLinkChildren.Count;
         }
         public List<string> GetChildren() {
             // Returns the live list, so callers that modify it change this parent directly.
