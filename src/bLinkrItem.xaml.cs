@@ -67,18 +67,18 @@ public partial class bLinkrItem: UserControl {
     /// </summary>
     private void ChangeChildren() {
         try {
-            Storyboard objResizingStoryboard = new Storyboard();
+            Storyboard objFadeOutStoryboard = new Storyboard();
             TimeSpan duration = new TimeSpan(0, 0, 0, 0, 248);
-            DoubleAnimation resizingAnimation = new DoubleAnimation();
-            resizingAnimation.From = 1;
-            resizingAnimation.To = 0;
-            resizingAnimation.Duration = new Duration(duration);
-            Storyboard.SetTarget(resizingAnimation, tbbLinkChildren);
-            Storyboard.SetTargetProperty(resizingAnimation, new PropertyPath(TextBlock.OpacityProperty));
-            objResizingStoryboard.Children.Add(resizingAnimation);
+            DoubleAnimation FadeOutAnimation = new DoubleAnimation();
+            FadeOutAnimation.From = 1;
+            FadeOutAnimation.To = 0;
+            FadeOutAnimation.Duration = new Duration(duration);
+            Storyboard.SetTarget(FadeOutAnimation, tbbLinkChildren);
+            Storyboard.SetTargetProperty(FadeOutAnimation, new PropertyPath(TextBlock.OpacityProperty));
+            objFadeOutStoryboard.Children.Add(FadeOutAnimation);
             // The handler reads ChildCount when the fade-out finishes, so rapid successive sets
             // all end up showing the latest value.
-            objResizingStoryboard.Completed += (args, evts) => {
+            objFadeOutStoryboard.Completed += (args, evts) => {
                 // Zero and negative counts both fall through to "No related files."
                 if (ChildCount > 1)
                     tbbLinkChildren.Text = ChildCount.ToString() + " related files.";
@@ -97,7 +97,7 @@ public partial class bLinkrItem: UserControl {
                 objFadeInStoryboard.Children.Add(FadeAnimation);
                 objFadeInStoryboard.Begin();
             };
-            objResizingStoryboard.Begin();
+            objFadeOutStoryboard.Begin();
         } catch (System.Exception ex) {
            throw ex;
         }
