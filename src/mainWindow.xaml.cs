@@ -273,7 +273,7 @@ public partial class MainWindow: Window {
                     openDocDialog.Multiselect = false;
                     openDocDialog.Title = "Select " + AppName() + "file.";
                     if (openDocDialog.ShowDialog() == true) {
-                        bool bIsFirstParent = false;
+                        bool bHasFirstParent = false;
                         string sPath = "";
                         short iChildCount = 0;
                         //start anew
@@ -294,7 +294,7 @@ public partial class MainWindow: Window {
                             FileInfo fil = new FileInfo(sPath);
                             // Only the first parent is displayed and has its related files listed;
                             // the rest are stored but not shown.
-                            if (!bIsFirstParent) {
+                            if (!bHasFirstParent) {
                                 ParentHide(fil);
                                 msCurrentParent = fil.FullName;
                             }
@@ -306,14 +306,14 @@ public partial class MainWindow: Window {
                             foreach (XmlNode d in node) {
                                 sPath = d.Attributes["Path"].Value;
                                 bLP.AddChild(sPath);
-                                if (!bIsFirstParent) {
+                                if (!bHasFirstParent) {
                                     LoadChild(sPath);
                                     iChildCount++;
                                 }
                             }
-                            if (!bIsFirstParent)
+                            if (!bHasFirstParent)
                                 bLinkParent.ChildCount = iChildCount;
-                            bIsFirstParent = true;
+                            bHasFirstParent = true;
                         }
                         docbLinkr = null;
                         nodeTop = null;
